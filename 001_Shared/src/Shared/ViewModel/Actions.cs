@@ -1,0 +1,16 @@
+namespace Shared.ViewModel
+{
+    /// <summary>
+    /// A mirror of Shared.Model.Actions, and the two are separate types. Keep their members in the
+    /// same order.
+    /// </summary>
+    public enum Actions
+    {
+        search,
+        page,
+        shareviasms,
+        shareviaemail,
+        settings,
+        bookmark,
+    }
+}
