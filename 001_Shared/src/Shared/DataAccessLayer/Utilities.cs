@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Shared.ViewModel;
+using Base = Shared.ViewModel.Base;
 
 namespace Shared.DataAccessLayer
 {
