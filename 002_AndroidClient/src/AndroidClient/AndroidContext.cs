@@ -158,7 +158,7 @@ namespace AndroidClient {
         /// relative parts as the other methods.
         /// </summary>
         public override System.Uri GetURI(string path, string name) {
-            return new System.Uri(System.IO.Path.Combine("file:///" + basePath, System.IO.Path.Combine(path, name)), System.UriKind.Absolute);
+            return new System.Uri(System.IO.Path.Combine("file://" + basePath, System.IO.Path.Combine(path, name)), System.UriKind.Absolute);
         }
 
         public override string GetUDID() {

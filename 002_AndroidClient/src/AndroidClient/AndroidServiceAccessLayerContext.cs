@@ -7,7 +7,6 @@ using Android.Widget;
 using Shared.ServiceAccessLayer.BusinessServices.MobileAPI;
 using Shared.ViewModel;
 
-using ServiceLayer = Shared.ServiceAccessLayer;
 
 namespace AndroidClient 
 {

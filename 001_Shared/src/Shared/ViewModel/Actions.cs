@@ -6,11 +6,11 @@ namespace Shared.ViewModel
     /// </summary>
     public enum Actions
     {
-        search,
-        page,
-        shareviasms,
-        shareviaemail,
-        settings,
-        bookmark,
+        Search,
+        Page,
+        ShareViaSMS,
+        ShareViaEmail,
+        Settings,
+        Bookmark,
     }
 }

@@ -17,7 +17,7 @@ using Shared.ViewModel;
 
 using Microsoft.AppCenter.Analytics;
 
-using Utilities;
+using static AndroidClient.View.Utilities;
 
 namespace AndroidClient.View
 {

@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Gcm.Client;
-using Shared.Communications;
 using Xamarin.Essentials;
 using Android.Util;
 using Microsoft.AppCenter;

@@ -80,7 +80,7 @@ namespace AndroidClient.View
 
             if (fontWeightType == FontWeightType.Bold)
                 fontStyle |= TypefaceStyle.Bold;
-            if (fontStyleType == FontStyleType.OBlique)
+            if (fontStyleType == FontStyleType.Italic)
                 fontStyle |= TypefaceStyle.Italic;
             label.SetTypeface(Typeface.Default, fontStyle);
             // Size is in dip, scaled twice; for example size 12 with scalefactor 1.0 and a device

@@ -1,0 +1,142 @@
+// Stand-in for Android.OS, Android.Util, Android.Net, Android.Net.Http and Android.Provider: the
+// plain value types and system lookups of the Android API that the app calls.
+using System;
+using System.IO;
+using Android.Host;
+
+namespace Android.OS
+{
+    public class Bundle : Java.Lang.Object
+    {
+    }
+
+    public interface IBinder
+    {
+    }
+
+    public enum BuildVersionCodes
+    {
+        Honeycomb = 11,
+        Tiramisu = 33,
+    }
+
+    public static class Build
+    {
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt
+            {
+                get { return BuildVersionCodes.Tiramisu; }
+            }
+        }
+    }
+}
+
+namespace Android.Util
+{
+    public class DisplayMetrics : Java.Lang.Object
+    {
+        public int WidthPixels { get; set; }
+        public int HeightPixels { get; set; }
+        public float Density { get; set; }
+    }
+
+    public enum ComplexUnitType
+    {
+        Px = 0,
+        Dip = 1,
+        Sp = 2,
+    }
+
+    /// <summary>
+    /// Log lines go to the device's logcat file in its data folder.
+    /// </summary>
+    public static class Log
+    {
+        public static int Info(string tag, string msg)
+        {
+            Device.Current?.WriteLog("I", tag, msg);
+            return 0;
+        }
+    }
+}
+
+namespace Android.Net
+{
+    public class Uri : Java.Lang.Object
+    {
+        private readonly string uriString;
+
+        private Uri(string uriString)
+        {
+            this.uriString = uriString;
+        }
+
+        public static Uri Parse(string uriString)
+        {
+            return new Uri(uriString);
+        }
+
+        public string Scheme
+        {
+            get { int colon = uriString.IndexOf(':'); return colon < 0 ? null : uriString.Substring(0, colon); }
+        }
+
+        public override string ToString()
+        {
+            return uriString;
+        }
+    }
+}
+
+namespace Android.Net.Http
+{
+    public enum SslErrorType
+    {
+        Notyetvalid = 0,
+        Expired = 1,
+        Idmismatch = 2,
+        Untrusted = 3,
+    }
+
+    public class SslError : Java.Lang.Object
+    {
+        public SslError(SslErrorType error, string url)
+        {
+            PrimaryError = error;
+            Url = url;
+        }
+
+        public SslErrorType PrimaryError { get; }
+        public string Url { get; }
+    }
+}
+
+namespace Android.Provider
+{
+    public static class Settings
+    {
+        public static class Secure
+        {
+            public const string AndroidId = "android_id";
+
+            /// <summary>
+            /// The Android id is 16 hex digits made at random on the device's first start and kept
+            /// in its data folder; other names have no value.
+            /// </summary>
+            public static string GetString(Android.Content.ContentResolver resolver, string name)
+            {
+                if (name != AndroidId)
+                    return null;
+                string file = Path.Combine(Device.Current.DataFolder, "android_id");
+                if (!File.Exists(file))
+                {
+                    byte[] bytes = new byte[8];
+                    new Random().NextBytes(bytes);
+                    File.WriteAllText(file, Convert.ToHexString(bytes).ToLowerInvariant());
+                }
+                return File.ReadAllText(file).Trim();
+            }
+        }
+    }
+}
