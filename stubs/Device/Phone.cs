@@ -204,6 +204,8 @@ namespace Device
                     yield break;
                 case AdapterView list:
                     string kind = list is GridView ? "cell" : "row";
+                    if (list is GridView grid)
+                        yield return name + "column width " + grid.ColumnWidth;
                     for (int i = 0; list.Adapter != null && i < list.Adapter.Count; i++)
                         yield return kind + " " + (i + 1) + ": " + string.Join(" | ", Lines(list.Adapter.GetView(i, null, list)));
                     yield break;
