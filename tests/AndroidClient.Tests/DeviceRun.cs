@@ -38,7 +38,7 @@ namespace AndroidClient.Tests
             return assets;
         }
 
-        public string Run(string commands, string assets = null)
+        public string Run(string commands, string assets = null, params string[] options)
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -50,6 +50,8 @@ namespace AndroidClient.Tests
             start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Device.dll"));
             start.ArgumentList.Add("--data");
             start.ArgumentList.Add(Data);
+            foreach (string option in options)
+                start.ArgumentList.Add(option);
             if (assets != null)
             {
                 start.ArgumentList.Add("--assets");

@@ -40,6 +40,25 @@ namespace AndroidClient.Tests
         }
 
         [Fact]
+        public void ANarrowerScreenScalesImagesByTheDeviceScaleFactor()
+        {
+            string screen = device.Run("", null, "--width", "540", "--height", "960");
+
+            Assert.Contains("row 1: Image: image 64x64 | Label: Explore", screen);
+        }
+
+        [Fact]
+        public void WithAnalyticsOffNothingIsSent()
+        {
+            string assets = device.Assets("PlatformSpecificInfo.xml", "<analytics enable=\"true\"", "<analytics enable=\"false\"");
+
+            string output = device.Run("tap 2", assets);
+
+            Assert.Contains("=== Content: Parks ===", output);
+            Assert.DoesNotContain("analytics:", output);
+        }
+
+        [Fact]
         public void ListScreenShowsHeaderRowsDetailsAndLinesByThePagesDetails()
         {
             string screen = device.Run("");
