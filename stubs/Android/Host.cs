@@ -43,6 +43,16 @@ namespace Android.Host
             Assets = new Android.Content.Res.AssetManager(assetsFolder ?? Path.Combine(AppFolder, "Assets"));
             Resources = new Android.Content.Res.Resources(new Android.Util.DisplayMetrics { WidthPixels = width, HeightPixels = height, Density = width / 360f });
             resourceClass = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
+
+            // The Android id: 16 hex digits made at random on the device's first start, then kept.
+            string androidId = Path.Combine(DataFolder, "android_id");
+            if (!File.Exists(androidId))
+            {
+                byte[] bytes = new byte[8];
+                new Random().NextBytes(bytes);
+                File.WriteAllText(androidId, Convert.ToHexString(bytes).ToLowerInvariant());
+            }
+            AndroidId = File.ReadAllText(androidId).Trim();
             Current = this;
 
             scheduler = new LooperScheduler(this);
@@ -52,6 +62,7 @@ namespace Android.Host
 
         public Assembly App { get; }
         public string DataFolder { get; }
+        public string AndroidId { get; }
         public string AppFolder { get; }
         public Android.Content.Res.AssetManager Assets { get; }
         public Android.Content.Res.Resources Resources { get; }
@@ -226,9 +237,21 @@ namespace Android.Host
                 deferred.Clear();
             }
 
+            /// <summary>
+            /// The UI thread may run a task it waits for at once, even one that waits for it to
+            /// finish its message.
+            /// </summary>
             protected override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued)
             {
-                return !taskWasPreviouslyQueued && device.IsUiThread && TryExecuteTask(task);
+                if (!device.IsUiThread)
+                    return false;
+                if (taskWasPreviouslyQueued)
+                {
+                    if (!deferred.Remove(task))
+                        return false;
+                    Interlocked.Decrement(ref device.busy);
+                }
+                return TryExecuteTask(task);
             }
 
             protected override IEnumerable<Task> GetScheduledTasks()

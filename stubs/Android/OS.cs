@@ -1,7 +1,6 @@
 // Stand-in for Android.OS, Android.Util, Android.Net, Android.Net.Http and Android.Provider: the
 // plain value types and system lookups of the Android API that the app calls.
 using System;
-using System.IO;
 using Android.Host;
 
 namespace Android.OS
@@ -121,21 +120,11 @@ namespace Android.Provider
             public const string AndroidId = "android_id";
 
             /// <summary>
-            /// The Android id is 16 hex digits made at random on the device's first start and kept
-            /// in its data folder; other names have no value.
+            /// The device's Android id; other names have no value.
             /// </summary>
             public static string GetString(Android.Content.ContentResolver resolver, string name)
             {
-                if (name != AndroidId)
-                    return null;
-                string file = Path.Combine(Device.Current.DataFolder, "android_id");
-                if (!File.Exists(file))
-                {
-                    byte[] bytes = new byte[8];
-                    new Random().NextBytes(bytes);
-                    File.WriteAllText(file, Convert.ToHexString(bytes).ToLowerInvariant());
-                }
-                return File.ReadAllText(file).Trim();
+                return name == AndroidId ? Device.Current.AndroidId : null;
             }
         }
     }

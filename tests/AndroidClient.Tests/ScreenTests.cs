@@ -181,16 +181,18 @@ namespace AndroidClient.Tests
         }
 
         [Fact]
-        public void SecondStartOnTheSameDataKeepsTheSettings()
+        public void SecondStartOnTheSameDataKeepsTheSettingsAndTheAndroidId()
         {
             device.Run("");
             string preferences = File.ReadAllText(Path.Combine(device.Data, "shared_prefs", "AndroidClientPrefs.xml"));
+            string androidId = File.ReadAllText(Path.Combine(device.Data, "android_id"));
 
             string screen = device.Run("");
 
             Assert.StartsWith("=== Index: Springfield ===", screen);
             Assert.Contains("<string name=\"app_initialized\">bool:True</string>", preferences);
             Assert.Equal(preferences, File.ReadAllText(Path.Combine(device.Data, "shared_prefs", "AndroidClientPrefs.xml")));
+            Assert.Equal(androidId, File.ReadAllText(Path.Combine(device.Data, "android_id")));
         }
     }
 }

@@ -177,9 +177,9 @@ namespace AndroidClient.Tests
             Assert.True(storage.ResourceExists("", "Content.xml"));
             Assert.False(storage.ResourceExists("", "Missing.xml"));
 
-            string udid = storage.GetUDID();
-            string androidId = File.ReadAllText(Path.Combine(app.Folder, "device", "android_id")).Trim();
-            Assert.Equal(Convert.ToHexString(SHA1.HashData(Convert.FromHexString(androidId))), udid);
+            string androidId = File.ReadAllText(Path.Combine(app.Folder, "device", "android_id"));
+            Assert.Matches("^[0-9a-f]{16}$", androidId);
+            Assert.Equal(Convert.ToHexString(SHA1.HashData(Convert.FromHexString(androidId))), storage.GetUDID());
         }
     }
 }

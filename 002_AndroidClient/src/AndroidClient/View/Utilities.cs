@@ -69,7 +69,7 @@ namespace AndroidClient.View
         }
 
         /// <summary>
-        /// Bold and oblique map onto Android typeface flags; any other weight or style leaves the
+        /// Bold and italic map onto Android typeface flags; any other weight or style leaves the
         /// text normal.
         /// </summary>
         public void ApplyFontCharacteristics(TextView label, FontCharacteristics characteristics, double scalefactor)
