@@ -155,7 +155,9 @@ namespace Device
             }
             else
             {
-                screen.AppendLine("=== " + top.GetType().Name + ": " + top.ActionBar.Title + " ===");
+                screen.AppendLine("=== " + top.GetType().Name + ": " + top.ActionBar.Title + " ===" + BarColours(top.ActionBar));
+                if (top.ContentView is ViewGroup root && root.Background is ColorDrawable background)
+                    screen.AppendLine("  background " + background.Color);
                 foreach (string line in Lines(top.ContentView))
                     screen.AppendLine("  " + line);
                 var menu = MenuItems().Select(i => i.TitleFormatted.ToString()).ToList();
@@ -183,6 +185,13 @@ namespace Device
             crashesSeen = device.Crashes.Count;
 
             return screen.ToString();
+        }
+
+        private static string BarColours(ActionBar bar)
+        {
+            string colours = bar.Background is ColorDrawable background ? " nav bar " + background.Color : "";
+            var span = (bar.TitleFormatted as Android.Text.SpannableString)?.Spans.Select(s => s.What).OfType<Android.Text.Style.ForegroundColorSpan>().LastOrDefault();
+            return colours + (span != null ? ", title " + span.ForegroundColor : "");
         }
 
         /// <summary>

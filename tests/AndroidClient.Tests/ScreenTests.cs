@@ -63,6 +63,7 @@ namespace AndroidClient.Tests
         {
             string screen = device.Run("");
 
+            Assert.StartsWith("=== Index: Springfield === nav bar #FF3366CC, title #FFFFFFFF\n  background #FFF4F1E8\n", screen);
             Assert.Contains("TextField: Welcome to Springfield", screen);
             Assert.Contains("WallpaperImageView: image 108x192", screen);
             Assert.Contains("row 1: Image: image 128x128 | Label: Explore\n", screen);
