@@ -99,7 +99,6 @@ namespace Android.App
         public Intent Intent { get; set; }
         public ActionBar ActionBar { get; } = new ActionBar();
         public View ContentView { get; private set; }
-        public bool IsFinishing { get; internal set; }
 
         public LayoutInflater LayoutInflater
         {
@@ -134,11 +133,6 @@ namespace Android.App
         public void RunOnUiThread(Action action)
         {
             Device.Current.RunOnUiThread(action);
-        }
-
-        public void Finish()
-        {
-            Device.Current.Finish(this);
         }
 
         /// <summary>

@@ -333,7 +333,6 @@ namespace Android.Host
 
         private void Destroy(Activity activity)
         {
-            activity.IsFinishing = true;
             activity.PerformDestroy();
             Menus.Remove(activity);
         }
@@ -350,11 +349,6 @@ namespace Android.Host
                 else if (Top != null)
                     PerformFinish(Top);
             });
-        }
-
-        internal void Finish(Activity activity)
-        {
-            Post(() => PerformFinish(activity));
         }
 
         private void PerformFinish(Activity activity)

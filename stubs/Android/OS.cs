@@ -76,11 +76,6 @@ namespace Android.Net
             return new Uri(uriString);
         }
 
-        public string Scheme
-        {
-            get { int colon = uriString.IndexOf(':'); return colon < 0 ? null : uriString.Substring(0, colon); }
-        }
-
         public override string ToString()
         {
             return uriString;

@@ -135,16 +135,6 @@ namespace Android.Views
             get { return children; }
         }
 
-        public int ChildCount
-        {
-            get { return children.Count; }
-        }
-
-        public View GetChildAt(int index)
-        {
-            return children[index];
-        }
-
         public void AddView(View child)
         {
             if (child.Parent != null)
