@@ -80,6 +80,15 @@ namespace AndroidClient.Tests
         }
 
         [Fact]
+        public void LocalitiesOfAZipcodeComeByNameWithTheirIds()
+        {
+            var repository = Shared.ServiceAccessLayer.BusinessServices.MobileAPI.AppProfileRepository.Repository;
+
+            Assert.Equal(new Dictionary<string, Guid> { { "Springfield", Guid.Parse(Locality.Localty.Id) } }, repository.GetLocalityList("12345"));
+            Assert.Empty(repository.GetLocalityList("99999"));
+        }
+
+        [Fact]
         public void UnknownLocalityStillEndsAndReportsTheFault()
         {
             string table = Path.Combine(app.ServerData, "localities.xml");
