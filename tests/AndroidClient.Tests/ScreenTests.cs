@@ -134,19 +134,22 @@ namespace AndroidClient.Tests
         }
 
         [Fact]
-        public void BackShowsTheListsOwnRowsAgain()
+        public void BackShowsTheScreensOwnRowsMenuAndPageAgain()
         {
-            string screen = DeviceRun.LastScreen(device.Run("tap 1;tap 1;back;back"));
+            string output = device.Run("tap 1;tap 1;back;back;menu Share via email;tap 2;search books;tap 1;back;back");
 
-            Assert.Contains("=== Index: Springfield ===", screen);
-            Assert.Contains("row 4: Image: image 96x96 | Label: Farmers Market", screen);
-            Assert.DoesNotContain("Dining", screen);
+            string[] screens = output.Split("\n> ");
+            Assert.Contains("=== Index: Springfield ===", screens[4]);
+            Assert.Contains("row 4: Image: image 96x96 | Label: Farmers Market", screens[4]);
+            Assert.DoesNotContain("Dining", screens[4]);
+            Assert.Contains("another app: action=android.intent.action.SEND type=message/rfc822 data= extras: android.intent.extra.SUBJECT=Springfield guide", screens[5]);
+            Assert.StartsWith("=== Content: Parks ===", DeviceRun.LastScreen(output));
         }
 
         [Fact]
         public void SearchListsMatchingPagesInAnyCaseOrTheEmptyTextAndOpensAResult()
         {
-            string output = device.Run("search GREEN;back;search nothing like this;back;menu Search;search Library;tap 1");
+            string output = device.Run("search GREEN;back;search nothing like this;back;menu Search;search Library;tap 1;search park;tap 1;search books;tap 1;back;back;back");
 
             string[] screens = output.Split("\n> ");
             Assert.Contains("=== SearchIndex: Search Results ===", screens[1]);
@@ -156,6 +159,9 @@ namespace AndroidClient.Tests
             Assert.Contains("toast: Search Menu item works!", screens[5]);
             Assert.Contains("row 1: ListItemTextView: Public Library", screens[6]);
             Assert.Contains("=== Content: Public Library ===", screens[7]);
+            // Results that come back list their own query's pages, not a later search's.
+            Assert.Contains("row 1: ListItemTextView: Parks", screens[14]);
+            Assert.DoesNotContain("Public Library", screens[14]);
         }
 
         [Fact]

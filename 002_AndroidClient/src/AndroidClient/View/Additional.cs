@@ -419,6 +419,7 @@ namespace AndroidClient.View
 
             this.ListView.DividerHeight = 0;
 
+            ViewModel.Index.Idx.UpdateSearch(this.Intent.GetStringExtra("query"));
             this.ListAdapter = new SearchAdapter(this);
         }
 

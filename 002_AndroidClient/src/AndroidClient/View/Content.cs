@@ -105,6 +105,7 @@ namespace AndroidClient.View
                 wpImageView.SetImageDrawable(bitmapDrawable);
             }
 
+            Shared.ViewModel.Content.Contnt.NavigatedTo(this.Intent.GetStringExtra("Page"));
             ActionBar.Title = Shared.ViewModel.Base.CurrentNode.Label;
             var ss = new SpannableString(ActionBar.Title);
             Silverlight.Color textColor = Base.AppearanceNavBarTextColor;

@@ -197,9 +197,10 @@ namespace AndroidClient.View
 				FileSystem.Context.Instance = new AndroidContext();
 			}
 
-			// The shared index state is global, so it is reset to this page on return from a child
-			// page. Without this, the list would keep showing the child's nodes.
+			// The shared index and menu state is global, so it is reset to this page on return from
+			// a child page. Without this, the list would keep showing the child's nodes and menu.
 			Shared.ViewModel.Index.Idx.NavigatedTo(Page);
+			Shared.ViewModel.Menu.Mnu.NavigatedTo(Page);
 
 			Android.Util.Log.Info("Index.OnResume", "Done");
 		}
