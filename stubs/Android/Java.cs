@@ -48,14 +48,4 @@ namespace Android.Runtime
 
         public string Name { get; }
     }
-
-    /// <summary>
-    /// Called by the app's Resource class; here the ids it was built with are already final.
-    /// </summary>
-    public static class ResourceIdManager
-    {
-        public static void UpdateIdValues()
-        {
-        }
-    }
 }
