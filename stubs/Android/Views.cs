@@ -145,6 +145,13 @@ namespace Android.Views
             children.Add(child);
         }
 
+        public void RemoveAllViews()
+        {
+            foreach (View child in children)
+                child.Parent = null;
+            children.Clear();
+        }
+
         protected internal virtual LayoutParams GenerateDefaultLayoutParams()
         {
             return new MarginLayoutParams();

@@ -102,6 +102,9 @@ namespace AndroidClient.Tests
             Assert.Contains("cell 2: ListItemImageView: image 192x192 | ListItemTextView: Parks", screens[1]);
             Assert.Contains("=== IndexGrid: Explore ===", screens[2]);
             Assert.Contains("=== Index: Dining ===", screens[3]);
+            // The grid that comes back shows its header and ad banner once.
+            Assert.Single(screens[5].Split('\n'), l => l.Contains("HeaderAndFooterTextView: Welcome to Springfield"));
+            Assert.Single(screens[5].Split('\n'), l => l.Contains("ad banner"));
             Assert.Contains("=== Content: Parks ===", screens[6]);
         }
 
@@ -136,14 +139,17 @@ namespace AndroidClient.Tests
         [Fact]
         public void BackShowsTheScreensOwnRowsMenuAndPageAgain()
         {
-            string output = device.Run("tap 1;tap 1;back;back;menu Share via email;tap 2;search books;tap 1;back;back");
+            string output = device.Run("tap 1;tap 1;back;back;menu Share via email;tap 2;search books;tap 1;back;back;menu About;back");
 
             string[] screens = output.Split("\n> ");
             Assert.Contains("=== Index: Springfield ===", screens[4]);
             Assert.Contains("row 4: Image: image 96x96 | Label: Farmers Market", screens[4]);
             Assert.DoesNotContain("Dining", screens[4]);
             Assert.Contains("another app: action=android.intent.action.SEND type=message/rfc822 data= extras: android.intent.extra.SUBJECT=Springfield guide", screens[5]);
-            Assert.StartsWith("=== Content: Parks ===", DeviceRun.LastScreen(output));
+            Assert.Contains("=== Content: Parks ===", screens[10]);
+            // Content that comes back shows its header and ad banner once.
+            Assert.Single(DeviceRun.LastScreen(output).Split('\n'), l => l.Contains("textView: Welcome to Springfield"));
+            Assert.Single(DeviceRun.LastScreen(output).Split('\n'), l => l.Contains("ad banner"));
         }
 
         [Fact]

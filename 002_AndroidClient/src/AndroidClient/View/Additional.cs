@@ -151,7 +151,8 @@ namespace AndroidClient.View
             this.ActionBar.TitleFormatted = ss;
 
             // When the ad banner takes the header slot, the themed header is never shown, whatever
-            // its visibility says.
+            // its visibility says. Views from an earlier start are removed first.
+            this.headerView.RemoveAllViews();
             if (ViewModel.Base.AdsEnabled && ViewModel.Base.AdPosition == "header")
             {
                 Utl.SetupAdBanner(this, this.headerView, ViewModel.Base.CurrentNode.Header.Height, this.screenHeight);
@@ -164,8 +165,6 @@ namespace AndroidClient.View
                 }
                 else
                 {
-                    // Views are appended on each start, so the header is added again whenever the
-                    // activity restarts.
                     View headerLayout = LayoutInflater.Inflate(Resource.Layout.HeaderAndFooter, null);
                     headerLayout.FindViewById<TextView>(Resource.Id.HeaderAndFooterTextView).Text = ViewModel.Base.CurrentNode.Header.Content;
                     Characteristics characteristics = ViewModel.Base.CurrentNode.Header.Characteristics;
@@ -178,6 +177,7 @@ namespace AndroidClient.View
             }
 
             // Same rule as the header: the footer ad replaces the themed footer.
+            this.footerView.RemoveAllViews();
             if (ViewModel.Base.AdsEnabled && ViewModel.Base.AdPosition == "footer")
             {
                 Utl.SetupAdBanner(this, this.footerView, ViewModel.Base.CurrentNode.Footer.Height, this.screenHeight);

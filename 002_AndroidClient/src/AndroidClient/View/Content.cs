@@ -114,7 +114,9 @@ namespace AndroidClient.View
             ActionBar.TitleFormatted = ss;
 
             // An ad in the header takes the place of the header content; otherwise the header
-            // shows content or is hidden when collapsed.
+            // shows content or is hidden when collapsed. Views from an earlier start are removed
+            // first.
+            headerView.RemoveAllViews();
             if (Base.AdsEnabled && Base.AdPosition == "header") 
             {
                 Utilities.Utl.SetupAdBanner(this, headerView, Base.CurrentNode.Header.Height, screenHeight);
@@ -132,8 +134,6 @@ namespace AndroidClient.View
                 Utilities.Utl.ApplyTextCharacteristics(view.FindViewById<TextView>(Resource.Id.textView), characteristics.Text, characteristics.Border, 1.0);
 				Utilities.Utl.ApplyFontCharacteristics(view.FindViewById<TextView>(Resource.Id.textView), characteristics.Font, 1.0);
                 Utilities.Utl.ApplyImageCharacteristics(view.FindViewById<ImageView>(Resource.Id.imageView), characteristics.Background, characteristics.Border, 1.0);
-                // Views are added each time OnStart runs, so a restart adds another copy to the
-                // header.
                 headerView.AddView(view);
             }
             else
@@ -142,6 +142,7 @@ namespace AndroidClient.View
             }
 
             // Same rule as the header: an ad in the footer takes the place of footer content.
+            footerView.RemoveAllViews();
             if (Base.AdsEnabled && Base.AdPosition == "footer")
             {
                 Utilities.Utl.SetupAdBanner(this, footerView, Base.CurrentNode.Footer.Height, screenHeight);
