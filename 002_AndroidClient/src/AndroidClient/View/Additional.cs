@@ -253,13 +253,13 @@ namespace AndroidClient.View
         }
 
         /// <summary>
-        /// The context and activity are stored in static fields, so the most recently created
-        /// listener's activity handles clicks from every grid.
+        /// Each grid's listener keeps its own context and activity, so a click starts the next
+        /// screen from the grid that was tapped.
         /// </summary>
         public class ItemGridItemClickListener : Java.Lang.Object, AdapterView.IOnItemClickListener
         {
-            static Context _context;
-            static Activity _activity;
+            Context _context;
+            Activity _activity;
 
             public ItemGridItemClickListener(Context c, Activity a)
             {
