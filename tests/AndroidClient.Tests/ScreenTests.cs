@@ -120,6 +120,13 @@ namespace AndroidClient.Tests
             Assert.Contains("TextField: Places to eat", screens[2]);
             Assert.Contains("menu: Search | Today's special", screens[2]);
             Assert.Contains("=== Content: Corner Cafe ===", screens[3]);
+
+            // An entry whose id has neither prefix opens nothing, in a list or in search results.
+            string assets = device.Assets("Content.xml", "\"pageMuseum\"", "\"museum\"");
+            output = device.Run("tap 1;tap 2;search museum;tap 1", assets);
+            screens = output.Split("\n> ");
+            Assert.Contains("=== Index: Explore ===", screens[2]);
+            Assert.StartsWith("=== SearchIndex: Search Results ===", DeviceRun.LastScreen(output));
         }
 
         [Fact]

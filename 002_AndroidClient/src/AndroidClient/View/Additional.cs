@@ -427,8 +427,8 @@ namespace AndroidClient.View
         {
             base.OnListItemClick(l, v, position, id);
 
-            // Ids with neither prefix leave intent null, and PutExtra then throws. Every node
-            // result opens the list index, whatever the node's own style.
+            // Ids with neither prefix give no intent, and the tap does nothing. Every node result
+            // opens the list index, whatever the node's own style.
             string page = ViewModel.Index.FilteredNodes[position].Id;
 
             Intent intent = null;
@@ -439,8 +439,11 @@ namespace AndroidClient.View
             if (page.StartsWith("page"))
                 intent = new Intent(this, typeof(Content));
 
-            intent.PutExtra("Page", page);
-            this.StartActivity(intent);
+            if (intent != null)
+            {
+                intent.PutExtra("Page", page);
+                this.StartActivity(intent);
+            }
         }
     }
 

@@ -238,8 +238,8 @@ namespace AndroidClient.View
 
 			Intent intent = null;
 
-			// Only ids starting with "node" or "page" give a target. Any other id leaves intent
-			// null, and the PutExtra below throws.
+			// Only ids starting with "node" or "page" give a target. Any other id gives no intent,
+			// and the tap does nothing.
 			if (command.StartsWith("node"))
 			{
 				intent = new Intent(this, typeof(Index));
@@ -250,10 +250,13 @@ namespace AndroidClient.View
 				intent = new Intent(this, typeof(Content));
 			}
 
-			// The child screen reads this extra as its own Page.
-			intent.PutExtra("Page", command);
+			if (intent != null)
+			{
+				// The child screen reads this extra as its own Page.
+				intent.PutExtra("Page", command);
 
-			StartActivity(intent);
+				StartActivity(intent);
+			}
 		}
 	}
 
