@@ -37,6 +37,10 @@ namespace AndroidClient.Tests
                 Assert.True(File.Exists(Path.Combine(device.AppStorage, image)), image);
             // A page served from its remote source is not written.
             Assert.Equal(6, Directory.GetFiles(Path.Combine(device.AppStorage, "pages")).Length);
+
+            // A root with no style opens as a list.
+            string assets = device.Assets("Content.xml", "label=\"Springfield\" style=\"list\"", "label=\"Springfield\"");
+            Assert.StartsWith("=== Index: Springfield ===", device.Run("", assets));
         }
 
         [Fact]

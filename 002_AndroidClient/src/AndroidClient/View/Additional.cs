@@ -568,9 +568,8 @@ namespace AndroidClient.View
             ViewModel.Index.Idx.NavigatedTo("index");
 
             ViewModel.IndexElement.Style style = ViewModel.Base.IndexNode.NodeStyle;
-            Intent intent = new Intent();
-            // If the index style is neither list nor grid, the intent has no target and starting
-            // it fails.
+            // An index style that is neither list nor grid opens the index as a list.
+            Intent intent = new Intent(this, typeof(Index));
             if (style == ViewModel.IndexElement.Style.List)
                 intent = new Intent(this, typeof(Index));
             else if (style == ViewModel.IndexElement.Style.Grid)
