@@ -156,6 +156,11 @@ namespace Android.Widget
             {
                 Rules.Add(verb);
             }
+
+            public void RemoveRule(LayoutRules verb)
+            {
+                Rules.Remove(verb);
+            }
         }
 
         public RelativeLayout(Context context) : base(context)

@@ -72,6 +72,20 @@ namespace AndroidClient.Tests
         }
 
         [Fact]
+        public void AListRowThatComesBackForAPageShowsThePagesDetailsAgain()
+        {
+            app.Phone.Device.Run(() =>
+            {
+                var screen = (AndroidClient.View.Index)app.Phone.Device.Top;
+                Index.Idx.NavigatedTo("index");
+                Android.Views.View row = screen.ListAdapter.GetView(0, null, screen.ListView);
+                row = screen.ListAdapter.GetView(3, row, screen.ListView);
+                foreach (int id in new[] { Resource.Id.LeftDetailLabel, Resource.Id.RightDetailValue, Resource.Id.TopLine, Resource.Id.BottomLine })
+                    Assert.Equal(Android.Views.ViewStates.Visible, row.FindViewById<Android.Views.View>(id).Visibility);
+            });
+        }
+
+        [Fact]
         public void DetailsAndLinesAreChosenByTheNumberAndTypeOfThePagesDetails()
         {
             var none = new IndexElement("pageParks");

@@ -339,11 +339,14 @@ namespace AndroidClient.View
 			rlp.Height = (int)(256 * Shared.ViewModel.Base.ListImageScaleFactor * Shared.ViewModel.Base.DeviceScaleFactor * 220 / 256);
 			holder.TextArea.LayoutParameters = rlp;
 
-			// Rules are only added here, never removed. A recycled row can keep an alignment rule
-			// left from an earlier item.
+			// A recycled row's alignment rule from an earlier item is removed before this item's
+			// rule is added.
 			var position2 = item.Characteristics.Text.VerticalAlignment;
 
 			rlp = (RelativeLayout.LayoutParams)holder.Label.LayoutParameters;
+			rlp.RemoveRule (LayoutRules.AlignParentTop);
+			rlp.RemoveRule (LayoutRules.CenterInParent);
+			rlp.RemoveRule (LayoutRules.AlignParentBottom);
 
 			if (position2 == Silverlight.VerticalAlignment.Top)
 			{
@@ -364,9 +367,8 @@ namespace AndroidClient.View
 
 			string command = item.Id;
 
-			// A "page" row sets up its details and lines. Visibility is only ever set to Gone,
-			// never back to Visible, so a recycled row keeps whatever was hidden for an earlier
-			// item.
+			// A "page" row sets up its details and lines, and shows again those that a recycled
+			// row had hidden for an earlier item.
 			if (command.StartsWith ("page"))
 			{
 				if (item.LeftDetail.Visibility == Silverlight.Visibility.Collapsed)
@@ -376,6 +378,8 @@ namespace AndroidClient.View
 				}
 				else
 				{
+					holder.LeftDetailLabel.Visibility = ViewStates.Visible;
+					holder.LeftDetailValue.Visibility = ViewStates.Visible;
 					holder.LeftDetailLabel.Text = item.LeftDetail.Label;
 					Utilities.Utl.ApplyTextCharacteristics(holder.LeftDetailLabel, item.LeftDetail.LabelCharacteristics.Text, null, Shared.ViewModel.Base.ListLineHeightScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
 					Utilities.Utl.ApplyFontCharacteristics(holder.LeftDetailLabel, item.LeftDetail.LabelCharacteristics.Font, Shared.ViewModel.Base.ListTextScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
@@ -392,12 +396,14 @@ namespace AndroidClient.View
 				}
 				else
 				{
+					holder.RightDetailLabel.Visibility = ViewStates.Visible;
+					holder.RightDetailValue.Visibility = ViewStates.Visible;
 					holder.RightDetailLabel.Text = item.RightDetail.Label;
-					Utilities.Utl.ApplyTextCharacteristics(holder.RightDetailLabel, item.RightDetail.LabelCharacteristics.Text, null, Shared.ViewModel.Base.ListTextScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
+					Utilities.Utl.ApplyTextCharacteristics(holder.RightDetailLabel, item.RightDetail.LabelCharacteristics.Text, null, Shared.ViewModel.Base.ListLineHeightScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
 					Utilities.Utl.ApplyFontCharacteristics(holder.RightDetailLabel, item.RightDetail.LabelCharacteristics.Font, Shared.ViewModel.Base.ListTextScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
 
 					holder.RightDetailValue.Text = item.RightDetail.Value;
-					Utilities.Utl.ApplyTextCharacteristics(holder.RightDetailValue, item.RightDetail.ValueCharacteristics.Text, null, Shared.ViewModel.Base.ListTextScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
+					Utilities.Utl.ApplyTextCharacteristics(holder.RightDetailValue, item.RightDetail.ValueCharacteristics.Text, null, Shared.ViewModel.Base.ListLineHeightScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
 					Utilities.Utl.ApplyFontCharacteristics(holder.RightDetailValue, item.RightDetail.ValueCharacteristics.Font, Shared.ViewModel.Base.ListTextScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
 				}
 
@@ -407,6 +413,7 @@ namespace AndroidClient.View
 				}
 				else
 				{
+					holder.TopLine.Visibility = ViewStates.Visible;
 					holder.TopLine.Text = item.TopLine.Content;
 					Utilities.Utl.ApplyTextCharacteristics(holder.TopLine, item.TopLine.Characteristics.Text, null, Shared.ViewModel.Base.ListTextScaleFactor);
 					Utilities.Utl.ApplyFontCharacteristics(holder.TopLine, item.TopLine.Characteristics.Font, Shared.ViewModel.Base.ListTextScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
@@ -418,6 +425,7 @@ namespace AndroidClient.View
 				}
 				else
 				{
+					holder.BottomLine.Visibility = ViewStates.Visible;
 					holder.BottomLine.Text = item.BottomLine.Content;
 					Utilities.Utl.ApplyTextCharacteristics(holder.BottomLine, item.BottomLine.Characteristics.Text, null, Shared.ViewModel.Base.ListTextScaleFactor);
 					Utilities.Utl.ApplyFontCharacteristics(holder.BottomLine, item.BottomLine.Characteristics.Font, Shared.ViewModel.Base.ListTextScaleFactor * Shared.ViewModel.Base.ListFontScaleFactor);
