@@ -90,7 +90,7 @@ namespace Android.Widget
 
             public string Name { get; }
             public static ScaleType Center { get; } = new ScaleType("CENTER");
-            public static ScaleType FitXy { get; } = new ScaleType("FIT_XY");
+            public static ScaleType CenterCrop { get; } = new ScaleType("CENTER_CROP");
         }
 
         public ImageView(Context context) : base(context)

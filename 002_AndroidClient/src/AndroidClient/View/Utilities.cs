@@ -119,7 +119,7 @@ namespace AndroidClient.View
             if (backgroundCharacteristics.Stretch == Stretch.None)
                 view.SetScaleType(ImageView.ScaleType.Center);
             else if (backgroundCharacteristics.Stretch == Stretch.UniformToFill)
-                view.SetScaleType(ImageView.ScaleType.FitXy);
+                view.SetScaleType(ImageView.ScaleType.CenterCrop);
             // Opacity is expected in the range 0 to 1, as View.Alpha uses.
             view.Alpha = (float)backgroundCharacteristics.Opacity;
         }
