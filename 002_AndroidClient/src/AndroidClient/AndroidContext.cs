@@ -71,7 +71,8 @@ namespace AndroidClient {
                 }
             }
             catch (System.SystemException) {
-                //DO Nothing
+                // The caller is told, so it does not count the file as saved.
+                throw;
             }
         }
 

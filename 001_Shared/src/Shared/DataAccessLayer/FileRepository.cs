@@ -206,9 +206,10 @@ namespace Shared.DataAccessLayer
 			}
 
 			// Files are written when either flag is false, and every entity is rewritten, not only
-			// the changed ones.
+			// the changed ones. The flags are set only when every file was written.
 			if (!this.BaselineFilesSaved || !this.UpdateFilesSaved)
 			{
+				bool allSaved = true;
 				foreach (KeyValuePair<string, Entity> entity in Entities)
 				{
 					try
@@ -242,12 +243,13 @@ namespace Shared.DataAccessLayer
 					}
 					catch (Exception ex)
 					{
+						allSaved = false;
 						Crashes.TrackError(ex, new Dictionary<string, string> { { "Entity Id", entity.Value.Id } });
 					}
 				}
 
-				BaselineFilesSaved = true;
-				UpdateFilesSaved = true;
+				BaselineFilesSaved = allSaved;
+				UpdateFilesSaved = allSaved;
 			}
 
 			return true;

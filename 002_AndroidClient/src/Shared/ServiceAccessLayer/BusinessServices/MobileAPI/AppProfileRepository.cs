@@ -91,6 +91,10 @@ namespace Shared.ServiceAccessLayer.BusinessServices.MobileAPI
                         Base.CurrentBaselineTimestamp = e.Result.Timestamp;
                     }
                 }
+                catch (Exception ex)
+                {
+                    TrackError(ex, "GetBaselineContent");
+                }
                 finally
                 {
                     DocumentDataContext.BaselineSignal.Set();
@@ -123,6 +127,10 @@ namespace Shared.ServiceAccessLayer.BusinessServices.MobileAPI
                         FileRepository.Repository.SaveFileContentsByLocationAsString("", "Update.xml", e.Result.Content);
                         Base.CurrentUpdateTimestamp = e.Result.Timestamp;
                     }
+                }
+                catch (Exception ex)
+                {
+                    TrackError(ex, "GetDailyContent");
                 }
                 finally
                 {
