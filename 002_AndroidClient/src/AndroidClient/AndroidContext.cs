@@ -87,9 +87,11 @@ namespace AndroidClient {
             string combinedPath = System.IO.Path.Combine(path, name);
             try {
                 // AssetManager.Open throws IOException when the asset is missing, so that
-                // exception means it does not exist.
-                if (assetManager.Open(combinedPath) != null) {
-                    return true;
+                // exception means it does not exist. The opened asset is closed again.
+                using (System.IO.Stream asset = assetManager.Open(combinedPath)) {
+                    if (asset != null) {
+                        return true;
+                    }
                 }
                 return false;
             }
