@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -84,13 +85,13 @@ namespace Shared.DataAccessLayer
 		{
 			get
 			{
-				// DateTime.Parse uses the current culture, the same culture that ToString used in
-				// the setter, so a culture change between runs can break the round trip.
-				return DateTime.Parse((string)GetSettingByKey("current_baseline_timestamp"));
+				// Written and read in the invariant culture, so a culture change between runs reads
+				// the same time.
+				return DateTime.Parse((string)GetSettingByKey("current_baseline_timestamp"), CultureInfo.InvariantCulture);
 			}
 			set
 			{
-				SaveSettingByKey("current_baseline_timestamp", value.ToString());
+				SaveSettingByKey("current_baseline_timestamp", value.ToString(CultureInfo.InvariantCulture));
 			}
 		}
 
@@ -106,11 +107,11 @@ namespace Shared.DataAccessLayer
 		{
 			get
 			{
-				return DateTime.Parse((string)GetSettingByKey("current_update_timestamp"));
+				return DateTime.Parse((string)GetSettingByKey("current_update_timestamp"), CultureInfo.InvariantCulture);
 			}
 			set
 			{
-				SaveSettingByKey("current_update_timestamp", value.ToString());
+				SaveSettingByKey("current_update_timestamp", value.ToString(CultureInfo.InvariantCulture));
 			}
 		}
 
@@ -121,11 +122,11 @@ namespace Shared.DataAccessLayer
 		{
 			get
 			{
-				return DateTime.Parse((string)GetSettingByKey("new_update_timestamp"));
+				return DateTime.Parse((string)GetSettingByKey("new_update_timestamp"), CultureInfo.InvariantCulture);
 			}
 			set
 			{
-				SaveSettingByKey("new_update_timestamp", value.ToString());
+				SaveSettingByKey("new_update_timestamp", value.ToString(CultureInfo.InvariantCulture));
 			}
 		}
 
