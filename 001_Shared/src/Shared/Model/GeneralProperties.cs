@@ -120,12 +120,10 @@ namespace Shared.Model
             this.VerticalAlignment = VerticalAlignment.Center;
         }
 
-        /// <summary>
-        /// Background is not copied, so the copy carries the default value of Color.
-        /// </summary>
         public TextCharacteristics(TextCharacteristics tc)
         {
             this.Color = tc.Color;
+            this.Background = tc.Background;
             this.LineHeight = tc.LineHeight;
             this.HorizontalAlignment = tc.HorizontalAlignment;
             this.VerticalAlignment = tc.VerticalAlignment;
