@@ -43,8 +43,9 @@ namespace AndroidClient.Tests
             Assert.Equal((3.0, 3.0, 3.0, 3.0), (uniform.TopLeft, uniform.TopRight, uniform.BottomRight, uniform.BottomLeft));
             CornerRadius four = Utilities.ConvertCssToCornerRadius("1 2 3 4");
             Assert.Equal((1.0, 2.0, 3.0, 4.0), (four.TopLeft, four.TopRight, four.BottomRight, four.BottomLeft));
+            // Four widths are in CSS order: top, right, bottom, left.
             Thickness thickness = Utilities.ConvertCssToThickness("1 2 3 4");
-            Assert.Equal((1.0, 2.0, 3.0, 4.0), (thickness.Left, thickness.Top, thickness.Right, thickness.Bottom));
+            Assert.Equal((4.0, 1.0, 2.0, 3.0), (thickness.Left, thickness.Top, thickness.Right, thickness.Bottom));
 
             int sent = AppCenter.Sent.Count;
             Assert.Equal(0.0, Utilities.ConvertCssToCornerRadius("wide").TopLeft);

@@ -474,7 +474,7 @@ namespace Shared.DataAccessLayer
         }
         /// <summary>
         /// Same rules as the corner radius: fewer than four values gives a uniform thickness from
-        /// the first one.
+        /// the first one. Four values are in CSS order: top, right, bottom, left.
         /// </summary>
         public static Thickness ConvertCssToThickness(string cssBorderThickness)
         {
@@ -490,7 +490,7 @@ namespace Shared.DataAccessLayer
                 }
                 else
                 {
-                    thickness = new Thickness(Convert.ToDouble(borderThicknessSegments[0]), Convert.ToDouble(borderThicknessSegments[1]), Convert.ToDouble(borderThicknessSegments[2]), Convert.ToDouble(borderThicknessSegments[3]));
+                    thickness = new Thickness(Convert.ToDouble(borderThicknessSegments[3]), Convert.ToDouble(borderThicknessSegments[0]), Convert.ToDouble(borderThicknessSegments[1]), Convert.ToDouble(borderThicknessSegments[2]));
                 }
             }
             catch (Exception e)
