@@ -341,24 +341,24 @@ namespace AndroidClient.View
 
 			// A recycled row's alignment rule from an earlier item is removed before this item's
 			// rule is added.
-			var position2 = item.Characteristics.Text.VerticalAlignment;
+			var verticalAlignment = item.Characteristics.Text.VerticalAlignment;
 
 			rlp = (RelativeLayout.LayoutParams)holder.Label.LayoutParameters;
 			rlp.RemoveRule (LayoutRules.AlignParentTop);
 			rlp.RemoveRule (LayoutRules.CenterInParent);
 			rlp.RemoveRule (LayoutRules.AlignParentBottom);
 
-			if (position2 == Silverlight.VerticalAlignment.Top)
+			if (verticalAlignment == Silverlight.VerticalAlignment.Top)
 			{
 				rlp.AddRule (LayoutRules.AlignParentTop);
 			}
 
-			if (position2 == Silverlight.VerticalAlignment.Center)
+			if (verticalAlignment == Silverlight.VerticalAlignment.Center)
 			{
 				rlp.AddRule (LayoutRules.CenterInParent);
 			}
 
-			if (position2 == Silverlight.VerticalAlignment.Bottom)
+			if (verticalAlignment == Silverlight.VerticalAlignment.Bottom)
 			{
 				rlp.AddRule (LayoutRules.AlignParentBottom);
 			}

@@ -92,7 +92,7 @@ namespace AndroidClient.View
         /// Shows the background image scaled by scaleFactor times the device scale factor, with
         /// padding taken from the border thickness.
         /// </summary>
-        public void ApplyImageCharacteristics(ImageView view, BackgroundCharacteristics backgroundCharacteristics, BorderCharacteristics borderCharacteristisc, double scaleFactor)
+        public void ApplyImageCharacteristics(ImageView view, BackgroundCharacteristics backgroundCharacteristics, BorderCharacteristics borderCharacteristics, double scaleFactor)
         {
             var contents = backgroundCharacteristics.Image;
             Bitmap b = null;
@@ -112,7 +112,7 @@ namespace AndroidClient.View
             var bitmap = Bitmap.CreateScaledBitmap(b, (int)(b.Width * scaleFactor * Base.DeviceScaleFactor), (int)(b.Height * scaleFactor * Base.DeviceScaleFactor), false);
             view.SetImageBitmap(bitmap);
 
-            var thickness = borderCharacteristisc.Thickness;
+            var thickness = borderCharacteristics.Thickness;
             view.SetPadding((int)thickness.Left, (int)thickness.Top, (int)thickness.Right, (int)thickness.Bottom);
             // Only None and UniformToFill change the scale type; any other stretch keeps whatever
             // the view had before.

@@ -100,11 +100,11 @@ namespace Shared.ViewModel
             public Action ProgressStart;
             public Action ProgressStop;
 
-            public Callbacks(Action a1, Action a2, Action a3)
+            public Callbacks(Action navigateTo, Action progressStart, Action progressStop)
             {
-                NavigateTo = a1;
-                ProgressStart = a2;
-                ProgressStop = a3;
+                NavigateTo = navigateTo;
+                ProgressStart = progressStart;
+                ProgressStop = progressStop;
             }
         }
     }
