@@ -110,9 +110,7 @@ namespace AndroidClient {
                 sr.Close();
                 return System.Text.Encoding.UTF8.GetBytes(fileContents);
             }
-            catch(System.SystemException ex) {
-                string error = ex.Message;
-
+            catch(System.SystemException) {
                 return null;
             }
         }

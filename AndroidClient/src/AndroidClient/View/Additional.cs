@@ -133,8 +133,7 @@ namespace AndroidClient.View
                 // truncation. The alpha is set on the shared drawable and so affects every view
                 // using it.
                 Utl.WallpaperBitmapDrawable.SetAlpha((int)(ViewModel.Wallpaper.Wallpapr.Opacity * 255));
-                BitmapDrawable bd = Utl.WallpaperBitmapDrawable;
-                wallpaperImageView.SetImageDrawable(bd);
+                wallpaperImageView.SetImageDrawable(Utl.WallpaperBitmapDrawable);
             }
 
             // Navigation is repeated on each start because another activity may have moved the
@@ -406,8 +405,7 @@ namespace AndroidClient.View
                     Utl.WallpaperBitmapDrawable = new BitmapDrawable(parent.Resources, Utl.WallpaperBitmap);
 
                 Utl.WallpaperBitmapDrawable.SetAlpha((int)(ViewModel.Wallpaper.Wallpapr.Opacity * 255));
-                BitmapDrawable bd = Utl.WallpaperBitmapDrawable;
-                wallpaperImageView.SetImageDrawable(bd);
+                wallpaperImageView.SetImageDrawable(Utl.WallpaperBitmapDrawable);
             }
 
             ViewModel.Characteristics characteristics = ViewModel.Search.Srch.Characteristics;

@@ -101,8 +101,7 @@ namespace AndroidClient.View
                 // Opacity 0 to 1 maps to alpha 0 to 255; for example 0.5 gives 127 after
                 // truncation.
                 Utilities.Utl.WallpaperBitmapDrawable.SetAlpha((int)(Shared.ViewModel.Wallpaper.Wallpapr.Opacity * 255));
-                BitmapDrawable bitmapDrawable = Utilities.Utl.WallpaperBitmapDrawable;
-                wpImageView.SetImageDrawable(bitmapDrawable);
+                wpImageView.SetImageDrawable(Utilities.Utl.WallpaperBitmapDrawable);
             }
 
             Shared.ViewModel.Content.Contnt.NavigatedTo(this.Intent.GetStringExtra("Page"));

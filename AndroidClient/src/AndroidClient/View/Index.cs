@@ -90,9 +90,7 @@ namespace AndroidClient.View
 				// drawable is updated on every create, so all instances get the latest opacity.
 				Utilities.Utl.WallpaperBitmapDrawable.SetAlpha((int)(Shared.ViewModel.Wallpaper.Wallpapr.Opacity * 255));
 
-				BitmapDrawable drawable = Utilities.Utl.WallpaperBitmapDrawable;
-
-				wallpaperImageView.SetImageDrawable(drawable);
+				wallpaperImageView.SetImageDrawable(Utilities.Utl.WallpaperBitmapDrawable);
 			}
 
 			// Loads this page's nodes and menu. It must run before CurrentNode is read for the

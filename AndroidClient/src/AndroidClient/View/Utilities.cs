@@ -206,7 +206,7 @@ namespace AndroidClient.View
                     }
                     // Action-bar placement and action views need API level 11 or higher; older
                     // devices get plain menu items.
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= 11)
+                    if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Honeycomb)
                     {
                         androidMenuItem.SetShowAsAction(ShowAsAction.Ifroom);
                         if (menuItem.Action == Shared.ViewModel.Actions.Search)
@@ -372,7 +372,7 @@ namespace AndroidClient.View
                     Intent i = new Intent(Intent.ActionSend);
                     i.PutExtra(Intent.ExtraSubject, vm.Subject);
                     // The body is treated as HTML and turned into styled text for the mail app.
-                    i.PutExtra(Intent.ExtraText, HtmlCompat.FromHtml((string)vm.Body, HtmlCompat.FromHtmlModeLegacy));
+                    i.PutExtra(Intent.ExtraText, HtmlCompat.FromHtml(vm.Body, HtmlCompat.FromHtmlModeLegacy));
                     // The message/rfc822 type asks for e-mail apps rather than any app that
                     // accepts text.
                     i.SetType("message/rfc822");

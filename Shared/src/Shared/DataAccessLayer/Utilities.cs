@@ -268,7 +268,7 @@ namespace Shared.DataAccessLayer
             detail.ValueCharacteristics = valueCharacteristics;
 
             detail.Lines = new List<Line>();
-            foreach (var child in element.Elements().Select(el => el))
+            foreach (var child in element.Elements())
             {
                 var line = new Line();
 
